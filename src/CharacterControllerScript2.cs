@@ -147,6 +147,10 @@ public class CharacterControllerScript2 : MonoBehaviour {
 			TimerFreez=TimerFreez-Time.deltaTime;
 		}
 
+		if (Life){
+			rigidbody2D.velocity=new Vector2 (1*maxSpeed, rigidbody2D.velocity.y);
+			}
+
 		// Falling faster than 30 units/s counts as a fatal fall.
 		if (moveyspeed<-30){
 			Life=false;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Scales a GUITexture rect laid out for a 1280x720 reference to the current screen; the static
-/// fields are shared by every instance.
+/// fields are shared by every instance, the screen size that each one last scaled to is its own.
 /// </summary>
 public class GUI2D : MonoBehaviour
 {
@@ -15,8 +15,8 @@ public class GUI2D : MonoBehaviour
 	static float GuiVysota;
 	static float GuiShirina;
 	
-	static float scrinWidth;
-	static float scrinHeight;
+	float scrinWidth;
+	float scrinHeight;
 	
 	static float balansWidth;
 	static float balansHeight;

@@ -52,8 +52,7 @@ public class GUIText2D : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Only the pixelOffset and fontSize values read and the resize ratios are refreshed here;
-	/// OnGUI keeps applying the values worked out in Start.
+	/// Rescales the applied offset and font size by the old/new screen size ratios.
 	/// </summary>
 	void GuiCorector()
 	{
@@ -64,6 +63,10 @@ public class GUIText2D : MonoBehaviour
 
 		balansWidth = scrinWidth / Screen.width;
 		balansHeight = scrinHeight / Screen.height;
+
+		pos_X2 = pos_X / balansWidth;
+		pos_Y2 = pos_Y / balansHeight;
+		textSize2 = textSize / balansHeight;
 
 		scrinWidth = Screen.width;
 		scrinHeight = Screen.height;

@@ -89,6 +89,24 @@ public class Paused : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Resumes the game: Escape while paused and the continue button call it.
+	/// </summary>
+	public void Continue ()
+	{
+		Time.timeScale = 1;
+		pausetex.GetComponent<SpriteRenderer>().enabled = false;
+		butcontinue.GetComponent<GUITexture>().enabled = false;
+		butcontinue.GetComponent<ButtonContinue>().enabled = false;
+		butexit.GetComponent<GUITexture>().enabled = false;
+		butexit.GetComponent<ButtonExit>().enabled = false;
+		butrestart.GetComponent<GUITexture>().enabled = false;
+		butrestart.GetComponent<ButtonRestart>().enabled = false;
+		Limi.GetComponent<CharacterControllerScript>().enabled = true;
+		audio.Play();
+		pausd = false;
+	}
+
 	void Update ()
 	{
 
@@ -127,17 +145,7 @@ public class Paused : MonoBehaviour
 			
 			} else {
 			
-				Time.timeScale = 1;
-				pausetex.GetComponent<SpriteRenderer>().enabled = false;
-				butcontinue.GetComponent<GUITexture>().enabled = false;
-				butcontinue.GetComponent<ButtonContinue>().enabled = false;
-				butexit.GetComponent<GUITexture>().enabled = false;
-				butexit.GetComponent<ButtonExit>().enabled = false;
-				butrestart.GetComponent<GUITexture>().enabled = false;
-				butrestart.GetComponent<ButtonRestart>().enabled = false;
-				Limi.GetComponent<CharacterControllerScript>().enabled = true;
-				audio.Play();
-				pausd = false;
+				Continue();
 			}
 		}
 
