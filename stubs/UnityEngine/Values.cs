@@ -48,7 +48,7 @@ namespace UnityEngine
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
-	public enum KeyCode { None, Delete, Escape, H, LeftArrow, RightArrow }
+	public enum KeyCode { Delete, Escape, H, LeftArrow, RightArrow }
 
 	public struct Touch
 	{
