@@ -141,10 +141,14 @@ namespace UnityEngine
 		static void Step(float dt)
 		{
 			List<GameObject> boxes = objects.FindAll(o => o.GetComponent<BoxCollider2D>() != null);
-			foreach (GameObject o in objects)
+			List<GameObject> moving = objects.FindAll(o =>
 			{
 				Rigidbody2D body = o.GetComponent<Rigidbody2D>();
-				if (body == null || body.isKinematic || body.sleeping) continue;
+				return body != null && !body.isKinematic && !body.sleeping;
+			});
+			foreach (GameObject o in moving)
+			{
+				Rigidbody2D body = o.GetComponent<Rigidbody2D>();
 				body.velocity += new Vector2(0, -9.81f) * dt;
 				o.transform.position += (Vector3)(body.velocity * dt);
 			}
@@ -161,10 +165,10 @@ namespace UnityEngine
 					if (!touching.Contains((a, b))) entered.Add((a, b));
 				}
 			touching = now;
-			foreach (GameObject a in boxes)
+			foreach (GameObject a in moving)
 			{
 				Rigidbody2D body = a.GetComponent<Rigidbody2D>();
-				if (body == null || body.isKinematic || body.sleeping) continue;
+				if (a.GetComponent<BoxCollider2D>() == null) continue;
 				foreach (GameObject b in boxes)
 				{
 					if (b.GetComponent<Rigidbody2D>() != null) continue;
