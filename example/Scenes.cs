@@ -93,8 +93,7 @@ public static class Scenes
 		Music(Make("music", 0, 0), "intro");
 	}
 
-	// Menu buttons on a 1280x720 layout, scaled by GUI2D; the manual's script updates before
-	// Menu1Button.
+	// Menu buttons on a 1280x720 layout, scaled by GUI2D.
 	static void Menu()
 	{
 		string[] names = { "butmusicOn", "butmusicOff", "butsoundOn", "butsoundOff", "langR", "langE", "butweb", "butlike", "buthelp", "butquit", "butworld1", "butworld2", "butworld3" };
@@ -109,9 +108,9 @@ public static class Scenes
 		Add<GUIText2D>(Text("world2text", "World - 2", 550, 380));
 		Add<GUIText2D>(Text("world3text", "Endless mode", 900, 380));
 		Add<GUIText2D>(Text("score", "Score", 20, 700));
+		Add<Menu1Button>(Make("scriptsmenu", 0, 0));
 		GameObject manual = Button("manual", 340, 20, 600, 333, false);
 		Add<Manual>(manual).myRect = new Rect(340, 20, 600, 333);
-		Add<Menu1Button>(Make("scriptsmenu", 0, 0));
 		GameObject music = Make("music", 0, 0);
 		Music(music, "menu");
 		Add<MusicMenuOnOff>(music);

@@ -44,6 +44,7 @@ public class Manual : MonoBehaviour {
 	
 	
 	public bool manualOnOff;
+	bool manualShown;
 	
  
 	void Start (){
@@ -116,8 +117,9 @@ public class Manual : MonoBehaviour {
 			
 
 			 // manualOnOff makes the restore run only once; later releases do nothing until it is
-			 // set true again.
-			 if (Input.GetTouch(t).phase == TouchPhase.Ended && manualOnOff==true){
+			 // set true again. manualShown keeps the release that opened the help, in the same
+			 // frame, from closing it.
+			 if (Input.GetTouch(t).phase == TouchPhase.Ended && manualOnOff==true && manualShown==true){
 				
 				scriptsmenu.GetComponent<Menu1Button>().enabled=true;
 				butmusicOn.GetComponent<GUITexture>().enabled=true;
@@ -146,5 +148,6 @@ public class Manual : MonoBehaviour {
 				
 			}
 		}		
+		manualShown = manualOnOff;
 	}
 }

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Sets the pause flag on any touch phase over the button; Paused itself shows the pause menu only
-/// on an ended touch.
+/// Sets the pause flag on a touch that ends over the button, the same touch on which Paused, which
+/// updates first, shows the pause menu.
 /// </summary>
 public class PauseBut : MonoBehaviour
 {
@@ -20,7 +20,7 @@ public class PauseBut : MonoBehaviour
 			
 		Touch t1 = Input.GetTouch(i);
 			
-			if ( pausbut.HitTest(t1.position) )
+			if ( pausbut.HitTest(t1.position) && t1.phase == TouchPhase.Ended )
 			{
 				Pause.GetComponent<Paused>().pausd = true;
 			}

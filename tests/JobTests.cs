@@ -84,7 +84,7 @@ public class JobTests
 	public void HelpOpensTheManualAndATapClosesIt()
 	{
 		Start(1);
-		Do("wait 0.1", "tap buthelp");
+		Do("wait 0.1", "tap buthelp", "wait 0.1");
 		Assert.True(Shown("manual"));
 		Assert.False(Shown("butworld1"));
 		Assert.False(Get<Menu1Button>("scriptsmenu").enabled);
@@ -239,6 +239,9 @@ public class JobTests
 		Assert.Equal(x, At("limi").x);
 		Do("key Escape", "wait 0.1");
 		Assert.True(At("limi").x > x);
+		Rect pausbut = Get<GUITexture>("pausbut").ScreenRect();
+		Host.Touch(new Vector2(pausbut.x + 1, pausbut.y + 1), TouchPhase.Began);
+		Host.Frame();
 		Do("tap pausbut");
 		Assert.Equal(0, Time.timeScale);
 		Do("tap butcontinue", "wait 0.1");
