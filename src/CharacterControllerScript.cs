@@ -98,7 +98,7 @@ public class CharacterControllerScript : MonoBehaviour {
 				// Each coin is worth 5 points.
 				ochki=ochki+5;
 				audio.PlayOneShot( coinsound );
-				Transform CoinClone = (Transform)Instantiate(pluscoin, transform.position, Quaternion.identity);
+				Instantiate(pluscoin, transform.position, Quaternion.identity);
 				Destroy(collision.gameObject);
 			} 	
 		}

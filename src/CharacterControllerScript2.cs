@@ -94,7 +94,7 @@ public class CharacterControllerScript2 : MonoBehaviour {
 			{
 				ochki=ochki+5;
 				audio.PlayOneShot( coinsound );
-				Transform CoinClone = (Transform)Instantiate(pluscoin, transform.position, Quaternion.identity);
+				Instantiate(pluscoin, transform.position, Quaternion.identity);
 				Destroy(collision.gameObject);
 			} 	
 		}

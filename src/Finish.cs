@@ -160,42 +160,42 @@ public class Finish : MonoBehaviour
 			if(Timer>0.1f&&Timer<0.12f)
 			{
 
-				Transform SalClone = (Transform)Instantiate(salE, GameObject.Find ("salutEmit").transform.position, Quaternion.identity);
+				Instantiate(salE, GameObject.Find ("salutEmit").transform.position, Quaternion.identity);
 			}
 			if(Timer>0.2f&&Timer<0.22f)
 			{
 				
-				Transform SalClone = (Transform)Instantiate(salR, GameObject.Find ("salutEmit").transform.position, Quaternion.identity);
+				Instantiate(salR, GameObject.Find ("salutEmit").transform.position, Quaternion.identity);
 			}
 			if(Timer>0.3f&&Timer<0.32f)
 			{
 				
-				Transform SalClone = (Transform)Instantiate(salG, GameObject.Find ("salutEmit").transform.position, Quaternion.identity);
+				Instantiate(salG, GameObject.Find ("salutEmit").transform.position, Quaternion.identity);
 			}
 			if(Timer>0.4f&&Timer<0.42f)
 			{
 				
-				Transform SalClone = (Transform)Instantiate(salP, GameObject.Find ("salutEmit").transform.position, Quaternion.identity);
+				Instantiate(salP, GameObject.Find ("salutEmit").transform.position, Quaternion.identity);
 			}
 			if(Timer>0.5f&&Timer<0.52f)
 			{
 
-				Transform SalClone = (Transform)Instantiate(salE, GameObject.Find ("salutEmit").transform.position, Quaternion.identity);
+				Instantiate(salE, GameObject.Find ("salutEmit").transform.position, Quaternion.identity);
 			}
 			if(Timer>0.6f&&Timer<0.62f)
 			{
 
-				Transform SalClone = (Transform)Instantiate(salR, GameObject.Find ("salutEmit").transform.position, Quaternion.identity);
+				Instantiate(salR, GameObject.Find ("salutEmit").transform.position, Quaternion.identity);
 			}
 			if(Timer>0.7f&&Timer<0.72f)
 			{
 
-				Transform SalClone = (Transform)Instantiate(salG, GameObject.Find ("salutEmit").transform.position, Quaternion.identity);
+				Instantiate(salG, GameObject.Find ("salutEmit").transform.position, Quaternion.identity);
 			}
 			if(Timer>0.8f&&Timer<0.82f)
 			{
 
-				Transform SalClone = (Transform)Instantiate(salP, GameObject.Find ("salutEmit").transform.position, Quaternion.identity);
+				Instantiate(salP, GameObject.Find ("salutEmit").transform.position, Quaternion.identity);
 			}
 		}
 
