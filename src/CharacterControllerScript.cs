@@ -191,7 +191,7 @@ public class CharacterControllerScript : MonoBehaviour {
 
 		if (jumpOn==1){
 			anim.SetBool("Ground",false);
-			// Jump is a single impulse-like force of 600; this variant uses 650.
+			// Jump is a single impulse-like force of 600; CharacterControllerScript2 uses 650.
 			rigidbody2D.AddForce(new Vector2 (0, 600));
 			TimerJDown=TimerJ;
 		}
